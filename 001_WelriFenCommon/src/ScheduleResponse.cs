@@ -31,7 +31,7 @@ namespace WelriFen.Common;
 public record ScheduleResponse(
     SolverStatus status,
     string msg,
-    System.Collections.IDictionary model_ids,
-    List<Schedule> schedules,
+    System.Collections.IDictionary model_ids = null,
+    List<Schedule> schedules = null,
     List<UnplacedTaught> unplaced_taughts = null
 );

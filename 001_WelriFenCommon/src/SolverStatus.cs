@@ -43,5 +43,10 @@ public enum SolverStatus
     /// <summary>
     ///     Subject is not allowed for placement
     /// </summary>
-    InvalidSubjects = 7
+    InvalidSubjects = 7,
+
+    /// <summary>
+    ///     The input data failed a feasibility check before solving began
+    /// </summary>
+    ValidationError = 8
 }

@@ -220,6 +220,10 @@ public class CPScheduler : IScheduler
                     model.Add(LinearExpr.Sum(lhs) == t.Subject.weekly_hours);
                 }
 
+                // Lessons are placed in the blocks of their placement form, or as one block
+                // when splitting is not allowed
+                HandlePlacementForm(taughts, model, days, classtimeIds, x, allowLessonSplitting);
+
                 // ============================================================
                 // TEACHER CONFLICT PREVENTION
                 // ============================================================
@@ -296,7 +300,7 @@ public class CPScheduler : IScheduler
 
                 // The message is empty on every path that reaches the solver, whatever the status.
                 var scheduleResponse = new ScheduleResponse(
-                    status,
+                    (SolverStatus)(int)status,
                     "",
                     null,
                     scheduleResult);
@@ -329,19 +333,20 @@ public class CPScheduler : IScheduler
     /// <summary>
     /// Splits a taught's weekly hours into contiguous blocks described by placement_form. For
     /// example, "2+1" means one 2-slot block and one 1-slot block. Each block is placed once per
-    /// week, at most one block per day. The x variables must already exist for every taught, day
-    /// and classtime.
+    /// week, at most one block per day. Without splitting, the whole weekly_hours form one block.
+    /// The x variables must already exist for every taught, day and classtime.
     /// </summary>
-    static private void HandlePlacementForm(List<Taught> taughts, CpModel model, List<int> days, List<int> classtimeIds, Dictionary<(int taught_id, int day, int classtime_id), BoolVar> x)
+    static private void HandlePlacementForm(List<Taught> taughts, CpModel model, List<int> days, List<int> classtimeIds, Dictionary<(int taught_id, int day, int classtime_id), BoolVar> x, bool allowLessonSplitting)
     {
         int m = classtimeIds.Count;
         foreach (var t in taughts)
         {
-            if (!string.IsNullOrWhiteSpace(t.Subject.placement_form))
+            var placementForm = allowLessonSplitting ? t.Subject.placement_form : (t.Subject.weekly_hours > 0 ? t.Subject.weekly_hours.ToString() : null);
+            if (!string.IsNullOrWhiteSpace(placementForm))
             {
                 // Each part must parse as an integer, or int.Parse throws a FormatException. Empty
                 // parts such as a trailing "+" are dropped.
-                var blocks = t.Subject.placement_form.Split('+', StringSplitOptions.RemoveEmptyEntries).Select(s => int.Parse(s.Trim())).ToList();
+                var blocks = placementForm.Split('+', StringSplitOptions.RemoveEmptyEntries).Select(s => int.Parse(s.Trim())).ToList();
                 var start = new Dictionary<(int b, int d, int i), BoolVar>();
                 for (int b = 0; b < blocks.Count; b++)
                 {

@@ -135,6 +135,16 @@ namespace WelriFen.DAL2
                    .ExecuteDelete();
             }
         }
+        public void DeleteTaughtsSchedules(List<Taught> taughts)
+        {
+            using (var ctx = new WelriFen2Context())
+            {
+                var ids = taughts.Select(tt => tt.Id).ToList();
+                ctx.Schedules
+                   .Where(x => ids.Contains(x.TaughtId))
+                   .ExecuteDelete();
+            }
+        }
         public void DeleteScheduleItems()
         {
             using (var ctx = new WelriFen2Context())
@@ -499,8 +509,8 @@ namespace WelriFen.DAL2
         {
             using (var ctx = new WelriFen2Context())
             {
-                // Attach tracks the location as unchanged.
-                ctx.Locations.Attach(location);
+                // Update tracks the location as modified, so its name is written.
+                ctx.Locations.Update(location);
                 ctx.SaveChanges();
             }
         }
