@@ -1206,7 +1206,7 @@ namespace WelriFen.App
             dataService.DeleteScheduleItems();
 
             // process results
-            if (result.status == SolverStatus.OPTIMAL || result.status == SolverStatus.FEASIBLE)
+            if (result.status == SolverStatus.Optimal || result.status == SolverStatus.Feasible)
             {
                 if (result.schedules is not null && result.schedules.Count > 0)
                 {
@@ -1448,7 +1448,7 @@ namespace WelriFen.App
             // checked.
             dataService.DeleteScheduleItems();
 
-            if (result.status == SolverStatus.OPTIMAL || result.status == SolverStatus.FEASIBLE)
+            if (result.status == SolverStatus.Optimal || result.status == SolverStatus.Feasible)
             {
                 if (result.schedules is not null && result.schedules.Count > 0)
                 {

@@ -22,6 +22,13 @@ public class TeacherImportItem
     public int? ExistingTeacherId { get; set; }
 }
 
+public enum ImportStatus
+{
+    New,
+    Update,
+    Error
+}
+
 public class ImportResult
 {
     public int InsertedCount { get; set; }

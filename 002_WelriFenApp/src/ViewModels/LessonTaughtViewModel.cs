@@ -155,7 +155,7 @@ namespace WelriFen.App.ViewModels
         {
             try
             {
-                ReplaceAll(Taughts, _dataService.GetTaughtWithTeacherLessonAndClass(classId, withSchedule: false));
+                ReplaceAll(Taughts, _dataService.GetTaughtWithTeacherLessonAndClass(classId, blankTeacherName: false));
             }
             catch (Exception ex)
             {

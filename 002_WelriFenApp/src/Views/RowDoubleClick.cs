@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using DataGrid = System.Windows.Controls.DataGrid;
 
 namespace WelriFen.App.Views
 {

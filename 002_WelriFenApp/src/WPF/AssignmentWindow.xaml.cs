@@ -1,0 +1,50 @@
+using System.Windows;
+using System.Windows.Controls;
+using WelriFen.DAL2;
+using WelriFen.DAL2.Models;
+
+namespace WelriFen.WPF.App
+{
+    /// <summary>
+    /// Assigns teachers to room/class/subject combinations: every taught with its teacher and
+    /// second teacher, each change saved at once.
+    /// </summary>
+    public partial class AssignmentWindow : Window
+    {
+        private readonly IDataService _dataService;
+
+        public List<Teacher> Teachers { get; }
+
+        public AssignmentWindow(IDataService dataService)
+        {
+            _dataService = dataService;
+            Teachers = _dataService.GetTeachers();
+            InitializeComponent();
+            dataGrid.ItemsSource = _dataService.GetTaughtsWithTeachersClassesLessons()
+                .OrderBy(t => t.ClassName).ThenBy(t => t.SubjectName).ToList();
+        }
+
+        private void DataGrid_RowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
+        {
+            if (e.EditAction != DataGridEditAction.Commit || e.Row.Item is not Taught taught)
+            {
+                return;
+            }
+            // Only the keys are written; the loaded teachers would otherwise be saved over the new
+            // keys.
+            _dataService.UpdateItem(new Taught
+            {
+                Id = taught.Id,
+                ClassroomId = taught.ClassroomId,
+                SubjectId = taught.SubjectId,
+                TeacherId = taught.TeacherId,
+                Teacher2Id = taught.Teacher2Id
+            });
+        }
+
+        private void BtnClose_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+    }
+}
