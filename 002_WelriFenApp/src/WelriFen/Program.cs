@@ -21,7 +21,16 @@ namespace WelriFen
             Application.SetCompatibleTextRenderingDefault(false);
 
             using var host = CreateHostBuilder().Build();
-            Application.Run(host.Services.GetRequiredService<MainForm>());
+            var mainForm = host.Services.GetRequiredService<MainForm>();
+            try
+            {
+                Application.Run(mainForm);
+            }
+            catch (ObjectDisposedException) when (mainForm.IsDisposed)
+            {
+                // Under Mono, a sign-in that is cancelled at start exits while the main form
+                // loads, and Run then meets the disposed form: the program has ended.
+            }
         }
 
         /// <summary>
