@@ -595,7 +595,7 @@ namespace WelriFen.App
         /// <summary>
         /// Attempts to assign or remove a slot using the clicked schedule cell.
         /// </summary>
-        private void TryAssignSlot(Button? clickedButton)
+        private void TryAssignSlot(Button? clickedButton, int row, int col)
         {
             // Assigning needs a selected lesson. Without one, clicks do nothing.
             if (_taught is null)
@@ -603,12 +603,10 @@ namespace WelriFen.App
             try
             {
                 // Perform the processing for button 'Click'
-                if (clickedButton?.Tag is ValueTuple<int, int> cell)
+                if (clickedButton is not null)
                 {
-                    // ScheduleGrid stores the (row, col) of each button in Tag. Row is the weekday
-                    // index and col is the classtime index.
-                    var (row, col) = cell;
-
+                    // Row is the weekday index and col is the classtime index, as ScheduleGrid
+                    // reports them; Tag holds the button's text.
                     if (_weeklyClassTimes[row, col] == ScheduleGrid.SlotState.Available)
                     {
                         // Check if we already have enough entries
@@ -742,8 +740,11 @@ namespace WelriFen.App
                             // a free hour blocks it.
                             if (teacherUnable.Days[weekday].Contains(ctid))
                             {
-                                // slot already unavailable, remove it
+                                // slot already unavailable, remove it; a day left without
+                                // slots is dropped, since an empty set stands for the whole day
                                 teacherUnable.Days[weekday].Remove(ctid);
+                                if (teacherUnable.Days[weekday].Count == 0)
+                                    teacherUnable.Days.Remove(weekday);
                                 _weeklyClassTimes[row, col] = ScheduleGrid.SlotState.Available;
                             }
                             else
@@ -1546,7 +1547,7 @@ namespace WelriFen.App
                 }
                 else
                 {
-                    TryAssignSlot(btn);
+                    TryAssignSlot(btn, row, col);
                 }
             }
         }

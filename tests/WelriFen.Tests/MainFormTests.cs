@@ -27,7 +27,7 @@ public class MainFormTests
     public static MainForm CreateMainForm(IHost host) => host.Services.GetRequiredService<MainForm>();
 
     [Fact]
-    public void FirstRunMakesTheSampleDatabaseAndCancelledSignInEndsTheProgram() => Ui.Run(() =>
+    public void FirstRunMakesTheSampleDatabaseAndCancelledSignInEndsTheProgram() => Ui.RunOnOwnThread(() =>
     {
         var dataHome = Path.Combine(Path.GetTempPath(), $"welrifen-home-{Guid.NewGuid():N}");
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);

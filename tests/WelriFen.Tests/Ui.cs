@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
@@ -12,12 +13,31 @@ namespace WelriFen.Tests;
 /// </summary>
 public static class Ui
 {
-    public static void Run(Func<Task> body)
+    // Mono's Windows Forms posts every async continuation to the thread that made its first
+    // synchronization context, so all form tests run on this one thread, one after another.
+    private static readonly BlockingCollection<Action> work = [];
+    private static readonly Thread uiThread = StartUiThread();
+
+    private static Thread StartUiThread()
     {
-        Exception? failure = null;
         var thread = new Thread(() =>
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            foreach (var item in work.GetConsumingEnumerable())
+                item();
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+        return thread;
+    }
+
+    public static void Run(Func<Task> body)
+    {
+        Exception? failure = null;
+        using var done = new ManualResetEventSlim();
+        work.Add(() =>
+        {
             try
             {
                 var task = body();
@@ -28,15 +48,51 @@ public static class Ui
             {
                 failure = ex;
             }
+            finally
+            {
+                done.Set();
+            }
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+        // A dialog that nobody answers fails the test instead of hanging the run.
+        if (!done.Wait(TimeSpan.FromMinutes(4)))
+            throw new TimeoutException("The UI test did not finish; a dialog may be waiting.");
         if (failure != null)
             throw new Exception("UI test failed", failure);
     }
 
     public static void Run(Action body) => Run(() => { body(); return Task.CompletedTask; });
+
+    /// <summary>
+    /// For a test that ends the program: Application.Exit leaves a quit message that would end
+    /// the next test's dialogs at once. Its body must not await.
+    /// </summary>
+    public static void RunOnOwnThread(Action body)
+    {
+        // The shared thread must make the first synchronization context, which Mono keeps.
+        Run(() => { });
+        Exception? failure = null;
+        var thread = new Thread(() =>
+        {
+            try { body(); }
+            catch (Exception ex) { failure = ex; }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        // Mono posts the quit message to the window of the first form thread: a short dialog
+        // there takes it.
+        Run(() =>
+        {
+            using var drain = new Form();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (_, _) => { timer.Stop(); drain.Close(); };
+            timer.Start();
+            drain.ShowDialog();
+            timer.Dispose();
+        });
+        if (failure != null)
+            throw new Exception("UI test failed", failure);
+    }
 
     public static void WaitUntil(Func<bool> condition, int timeoutSeconds = 60)
     {
@@ -95,7 +151,7 @@ public sealed class MessageBoxes : IDisposable
                 Texts.Add(text);
                 var wanted = answer(text);
                 var buttons = box.Controls.OfType<Button>().ToList();
-                var button = buttons.FirstOrDefault(b => b.DialogResult == wanted) ?? buttons.FirstOrDefault();
+                var button = buttons.FirstOrDefault(b => b.DialogResult == wanted || b.Text.Replace("&", "") == wanted.ToString()) ?? buttons.FirstOrDefault();
                 if (button != null) button.PerformClick();
                 else { box.DialogResult = wanted; box.Close(); }
             }

@@ -1,0 +1,99 @@
+using System.Windows.Forms;
+using Microsoft.Extensions.Logging.Abstractions;
+using WelriFen.App;
+using WelriFen.DAL2.Models;
+using WelriFen.Scheduler;
+using Xunit;
+
+namespace WelriFen.Tests;
+
+public class DataFormsTests
+{
+    private static int IndexOf<T>(BindingSource source, Func<T, bool> match) =>
+        source.List.Cast<T>().ToList().FindIndex(x => match(x));
+
+    [Fact]
+    public void ClassroomsAreAddedRenamedAndDeletedWithTheirTaughts() => Ui.Run(() =>
+    {
+        using var db = new TempDatabase();
+        var first = db.Service.GetClassrooms().First();
+        var firstTaughts = db.Service.GetTaughts().Where(t => t.ClassroomId == first.Id).ToList();
+        db.Service.InsertSchedule(new Schedule(firstTaughts[0].Id, 1, 1));
+        using var form = new ClassesForm(db.Service);
+        form.Show();
+        var classes = Ui.Field<BindingSource>(form, "bsClasses");
+        var name = Ui.Field<TextBox>(form, "txtClassName");
+        var count = db.Service.GetClassrooms().Count;
+
+        name.Text = "";
+        Ui.Click(form, "btnNew_Click");
+        Assert.Equal(count, db.Service.GetClassrooms().Count);
+
+        name.Text = "3C";
+        Ui.Click(form, "btnNew_Click");
+        classes.Position = IndexOf<Classroom>(classes, c => c.Name == "3C");
+        name.Text = "3D";
+        Ui.Click(form, "btnUpdate_Click");
+        Assert.Contains(db.Service.GetClassrooms(), c => c.Name == "3D");
+        Assert.DoesNotContain(db.Service.GetClassrooms(), c => c.Name == "3C");
+
+        classes.Position = IndexOf<Classroom>(classes, c => c.Id == first.Id);
+        Ui.Click(form, "btnDelete_Click");
+        Assert.False(db.Service.ClassroomExists(first.Id));
+        Assert.DoesNotContain(db.Service.GetTaughts(), t => t.ClassroomId == first.Id);
+        Assert.Empty(db.Service.GetSchedules(firstTaughts));
+    });
+
+    [Fact]
+    public void TeacherDeliveryAssignsWithdrawsAndEditsTeachers() => Ui.Run(() =>
+    {
+        using var db = new TempDatabase();
+        var room = db.Service.GetClassrooms().First();
+        var art = db.Service.GetLessons().Single(l => l.Name == "Art");
+        db.Service.InsertItem(new Taught { ClassroomId = room.Id, SubjectId = art.Id });
+        var open = db.Service.GetTaughtWithTeacherLessonAndClass(room.Id, true).Single();
+        using var boxes = new MessageBoxes();
+        using var form = new TeacherDeliveryForm(db.Service);
+        form.Show();
+        var teacher = (Teacher)Ui.Field<BindingSource>(form, "bsTeachers").Current;
+
+        // Double click on the class's unassigned taught gives it to the selected teacher.
+        Ui.Field<DataGridView>(form, "dataGridViewTaught").Rows[0].Selected = true;
+        Ui.Call(form, "dataGridViewTaught_CellDoubleClick", form, new DataGridViewCellEventArgs(0, 0));
+        Assert.Equal(teacher.Id, db.Service.GetTaught(open.Id).TeacherId);
+
+        // A second teacher is set, and "[None]" clears it.
+        var delivery = Ui.Field<BindingSource>(form, "bsDelivery");
+        var colTeacher2 = Ui.Field<DataGridViewComboBoxColumn>(form, "colTeacher2");
+        var row = IndexOf<Taught>(delivery, t => t.Id == open.Id);
+        var other = db.Service.GetTeachers().First(t => t.Id != teacher.Id);
+        ((Taught)delivery[row]).Teacher2Id = other.Id;
+        Ui.Call(form, "dataGridViewDelivery_CellEndEdit", form, new DataGridViewCellEventArgs(colTeacher2.Index, row));
+        Assert.Equal(other.Id, db.Service.GetTaught(open.Id).Teacher2Id);
+        ((Taught)delivery[row]).Teacher2Id = 0;
+        Ui.Call(form, "dataGridViewDelivery_CellEndEdit", form, new DataGridViewCellEventArgs(colTeacher2.Index, row));
+        Assert.Null(db.Service.GetTaughts().Single(t => t.Id == open.Id).Teacher2Id);
+
+        // Double click on a delivered taught withdraws it and its schedules.
+        delivery.Position = 0;
+        var withdrawn = (Taught)delivery.Current;
+        db.Service.InsertSchedule(new Schedule(withdrawn.Id, 2, 2));
+        Ui.Call(form, "dataGridViewDelivery_CellDoubleClick", form, new DataGridViewCellEventArgs(0, 0));
+        Assert.Null(db.Service.GetTaught(withdrawn.Id).TeacherId);
+        Assert.Empty(db.Service.GetSchedules(new List<Taught> { withdrawn }));
+
+        // The Monday column toggles the teacher's unable weekday.
+        var before = teacher.UnableDates;
+        Ui.Call(form, "dataGridViewTeachers_CellContentClick", form, new DataGridViewCellEventArgs(2, 0));
+        Assert.Contains("1", db.Service.GetTeacher(teacher.Id).UnableDates!.Split(','));
+        Ui.Call(form, "dataGridViewTeachers_CellContentClick", form, new DataGridViewCellEventArgs(2, 0));
+        Assert.Equal(before ?? "", db.Service.GetTeacher(teacher.Id).UnableDates);
+
+        // The bulletin board lists the classes, with the open taught unassigned.
+        Ui.Click(form, "btnFetch_Click");
+        var board = Ui.Field<RichTextBox>(form, "rtbBulletinBoard").Text;
+        Assert.Contains(room.Name, board);
+        Assert.Contains($"{withdrawn.SubjectName} ({withdrawn.Subject.WeeklyHours} hrs) - Unassigned", board);
+        Assert.Empty(boxes.Texts);
+    });
+}
