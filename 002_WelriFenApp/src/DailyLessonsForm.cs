@@ -38,6 +38,10 @@ namespace WelriFen.App
         {
             try
             {
+                // Mono keeps the old position when the list is replaced, and a position past the
+                // end of a shorter list breaks the next selection.
+                if (bsClasstimes.Count > 0)
+                    bsClasstimes.Position = 0;
                 bsClasstimes.DataSource = dataService.GetClasstimes().OrderBy(c => c.Id).ToList();
             }
             catch (Exception e)
