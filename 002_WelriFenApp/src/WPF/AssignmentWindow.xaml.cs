@@ -13,13 +13,12 @@ namespace WelriFen.WPF.App
     {
         private readonly IDataService _dataService;
 
-        public List<Teacher> Teachers { get; }
-
         public AssignmentWindow(IDataService dataService)
         {
             _dataService = dataService;
-            Teachers = _dataService.GetTeachers();
             InitializeComponent();
+            colTeacher.ItemsSource = _dataService.GetTeachers();
+            colTeacher2.ItemsSource = colTeacher.ItemsSource;
             dataGrid.ItemsSource = _dataService.GetTaughtsWithTeachersClassesLessons()
                 .OrderBy(t => t.ClassName).ThenBy(t => t.SubjectName).ToList();
         }
