@@ -16,6 +16,7 @@ namespace WelriFen.Common;
 ///         <para><c>InvalidWeekdays( 5 )</c> —>  Weekdays are out of range (Must be 1–7)</para>
 ///         <para><c>InvalidClassroomStartEnd( 6 )</c> —>  Start or End parameters overlap, Start must be lower than End</para>
 ///         <para><c>InvalidSubjects( 7 )</c> —>  Subject is not allowed for placement</para>
+///         <para><c>ValidationError( 8 )</c> —>  The input failed a feasibility check before solving</para>
 ///     </remarks>
 /// </param>
 /// <param name="model_ids">
