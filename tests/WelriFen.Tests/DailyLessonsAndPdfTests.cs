@@ -57,7 +57,8 @@ public class DailyLessonsAndPdfTests
 
     // The text that a page draws, from its uncompressed content streams.
     private static string PageText(PdfPage page) =>
-        string.Concat(page.Contents.Elements.Select(e => Encoding.GetEncoding("ISO-8859-1").GetString(((PdfDictionary)page.Contents.Elements.GetObject(page.Contents.Elements.IndexOf(e))!).Stream.UnfilteredValue)));
+        string.Concat(Enumerable.Range(0, page.Contents.Elements.Count)
+            .Select(i => Encoding.GetEncoding("ISO-8859-1").GetString(page.Contents.Elements.GetDictionary(i)!.Stream.UnfilteredValue)));
 
     [Fact]
     public void PrintsTeacherClassAndDutyTimetables()

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
-using Microsoft.Extensions.Logging.Abstractions;
 using WelriFen.App;
 using WelriFen.DAL2.Models;
-using WelriFen.Scheduler;
 using Xunit;
 
 namespace WelriFen.Tests;
