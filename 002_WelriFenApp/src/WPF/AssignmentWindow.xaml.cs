@@ -43,6 +43,8 @@ namespace WelriFen.WPF.App
 
         private void BtnClose_Click(object sender, RoutedEventArgs e)
         {
+            // The row still in edit is committed, so RowEditEnding saves it.
+            dataGrid.CommitEdit(DataGridEditingUnit.Row, true);
             Close();
         }
     }
