@@ -100,6 +100,9 @@ namespace WelriFen.App
             // Removes the classroom together with its teaching assignments and timetable entries
             // in one call.
             dataService.DeleteClassWithTaughtsAndSchedules(dClassroom);
+            // Mono keeps the old position when the list is replaced, and a position past the end
+            // of the shorter list breaks the grid.
+            bsClasses.Position = 0;
             // Clearing first means the box is empty if the reloaded list leaves no row selected.
             RemoveTextValue();
             bsClasses.DataSource = dataService.GetClassrooms();

@@ -57,7 +57,12 @@ public partial class TeacherDeliveryForm : DataForm
             // No selected classroom leaves the taught list as it was.
             if (bsClasses.Current == null) return;
             if (bsClasses.Current is Classroom dc)
+            {
+                // Mono keeps the old position when the list is replaced, and a position past the
+                // end of a shorter list breaks the grid.
+                if (bsTaught.Count > 0) bsTaught.Position = 0;
                 bsTaught.DataSource = dataService.GetTaughtWithTeacherLessonAndClass(dc.Id, true) ?? [];
+            }
         }
         catch (Exception ex)
         {  
@@ -128,6 +133,8 @@ public partial class TeacherDeliveryForm : DataForm
             {
                 if (bsClasses.Current is Classroom dc)
                 {
+                    // Reset first, as in LoadTaught.
+                    if (bsDelivery.Count > 0) bsDelivery.Position = 0;
                     bsDelivery.DataSource = dataService.GetTaught(dc.Id, teacher.Id)?.ToList() ?? [];
                     // The second-teacher choices exclude the selected teacher, and a "[None]"
                     // entry with Id 0 is placed first; CellEndEdit turns 0 back into null before

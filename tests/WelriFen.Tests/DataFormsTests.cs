@@ -14,13 +14,20 @@ public class DataFormsTests
     public void ClassroomsAreAddedRenamedAndDeletedWithTheirTaughts() => Ui.Run(() =>
     {
         using var db = new TempDatabase();
-        var first = db.Service.GetClassrooms().First();
-        var firstTaughts = db.Service.GetTaughts().Where(t => t.ClassroomId == first.Id).ToList();
-        db.Service.InsertSchedule(new Schedule(firstTaughts[0].Id, 1, 1));
+        var last = db.Service.GetClassrooms().Last();
+        var lastTaughts = db.Service.GetTaughts().Where(t => t.ClassroomId == last.Id).ToList();
+        db.Service.InsertSchedule(new Schedule(lastTaughts[0].Id, 1, 1));
         using var form = new ClassesForm(db.Service);
         form.Show();
         var classes = Ui.Field<BindingSource>(form, "bsClasses");
         var name = Ui.Field<TextBox>(form, "txtClassName");
+
+        // The class in the last row goes with its taughts and schedules, and the grid stays usable.
+        classes.Position = classes.Count - 1;
+        Ui.Click(form, "btnDelete_Click");
+        Assert.False(db.Service.ClassroomExists(last.Id));
+        Assert.DoesNotContain(db.Service.GetTaughts(), t => t.ClassroomId == last.Id);
+        Assert.Empty(db.Service.GetSchedules(lastTaughts));
         var count = db.Service.GetClassrooms().Count;
 
         name.Text = "";
@@ -34,12 +41,6 @@ public class DataFormsTests
         Ui.Click(form, "btnUpdate_Click");
         Assert.Contains(db.Service.GetClassrooms(), c => c.Name == "3D");
         Assert.DoesNotContain(db.Service.GetClassrooms(), c => c.Name == "3C");
-
-        classes.Position = IndexOf<Classroom>(classes, c => c.Id == first.Id);
-        Ui.Click(form, "btnDelete_Click");
-        Assert.False(db.Service.ClassroomExists(first.Id));
-        Assert.DoesNotContain(db.Service.GetTaughts(), t => t.ClassroomId == first.Id);
-        Assert.Empty(db.Service.GetSchedules(firstTaughts));
     });
 
     [Fact]
@@ -72,11 +73,11 @@ public class DataFormsTests
         Ui.Call(form, "dataGridViewDelivery_CellEndEdit", form, new DataGridViewCellEventArgs(colTeacher2.Index, row));
         Assert.Null(db.Service.GetTaughts().Single(t => t.Id == open.Id).Teacher2Id);
 
-        // Double click on a delivered taught withdraws it and its schedules.
-        delivery.Position = 0;
+        // Double click on the last delivered taught withdraws it and its schedules.
+        delivery.Position = delivery.Count - 1;
         var withdrawn = (Taught)delivery.Current;
         db.Service.InsertSchedule(new Schedule(withdrawn.Id, 2, 2));
-        Ui.Call(form, "dataGridViewDelivery_CellDoubleClick", form, new DataGridViewCellEventArgs(0, 0));
+        Ui.Call(form, "dataGridViewDelivery_CellDoubleClick", form, new DataGridViewCellEventArgs(0, delivery.Position));
         Assert.Null(db.Service.GetTaught(withdrawn.Id).TeacherId);
         Assert.Empty(db.Service.GetSchedules(new List<Taught> { withdrawn }));
 
