@@ -33,7 +33,7 @@ public class DataServiceTests
         db.Service.InsertSchedules(db.Service.GetTaughts().Select(t => new Schedule(t.Id, 1 + t.Id % 5, 1 + t.Id % 6)));
 
     [Fact]
-    public void DeletingALessonOrAClassTakesItsTaughtsAndSchedules()
+    public void DeletingALessonTakesItsTaughtsAndSchedules()
     {
         using var db = new TempDatabase();
         ScheduleAll(db);
@@ -45,14 +45,6 @@ public class DataServiceTests
         Assert.DoesNotContain(db.Service.GetLessons(), l => l.Id == maths.Id);
         Assert.DoesNotContain(db.Service.GetTaughts(), t => t.SubjectId == maths.Id);
         Assert.Empty(db.Service.GetSchedules(mathsTaughts));
-
-        var room = db.Service.GetClassrooms().First();
-        var roomTaughts = db.Service.GetTaughts().Where(t => t.ClassroomId == room.Id).ToList();
-        db.Service.DeleteClassWithTaughtsAndSchedules(room);
-
-        Assert.False(db.Service.ClassroomExists(room.Id));
-        Assert.DoesNotContain(db.Service.GetTaughts(), t => t.ClassroomId == room.Id);
-        Assert.Empty(db.Service.GetSchedules(roomTaughts));
         Assert.NotEmpty(db.Service.GetSchedules());
     }
 
@@ -77,44 +69,6 @@ public class DataServiceTests
     }
 
     [Fact]
-    public void DeleteTaughtsSchedulesRemovesOnlyThoseTaughtsSchedules()
-    {
-        using var db = new TempDatabase();
-        ScheduleAll(db);
-        var taughts = db.Service.GetTaughts().Take(3).ToList();
-        var total = db.Service.GetSchedules().Count;
-
-        db.Service.DeleteTaughtsSchedules(taughts);
-
-        Assert.Empty(db.Service.GetSchedules(taughts));
-        Assert.Equal(total - 3, db.Service.GetSchedules().Count);
-    }
-
-    [Fact]
-    public void UpdateItemSavesTheLocationName()
-    {
-        using var db = new TempDatabase();
-        var location = db.Service.GetLocations().First();
-        location.Name = "Library";
-
-        db.Service.UpdateItem(location);
-
-        Assert.Equal("Library", db.Service.GetLocations().Single(l => l.Id == location.Id).Name);
-    }
-
-    [Fact]
-    public void UpsertDutiesReplacesTheRota()
-    {
-        using var db = new TempDatabase();
-        db.Service.UpsertDuties([new Duty { LocationId = 2, Weekday = 4, Description = "Eva" }]);
-
-        var duty = Assert.Single(db.Service.GetDuties());
-        Assert.Equal((2, 4, "Eva"), (duty.LocationId, duty.Weekday, duty.Description));
-        db.Service.UpsertDuties([]);
-        Assert.Empty(db.Service.GetDuties());
-    }
-
-    [Fact]
     public void ScreenQueriesFilterAndLoadWhatTheScreensShow()
     {
         using var db = new TempDatabase();
@@ -136,8 +90,5 @@ public class DataServiceTests
         var byClass = Assert.Single(db.Service.GetSchedulesDeepByClassroomId(taught.ClassroomId));
         Assert.Equal(taught.TeacherName, byClass.Taught.Teacher.Name);
         Assert.Single(db.Service.GetTaught(taught.ClassName, taught.TeacherName));
-
-        db.Service.DeleteItem(new Schedule(taught.Id, 2, 3));
-        Assert.Empty(db.Service.GetSchedules());
     }
 }

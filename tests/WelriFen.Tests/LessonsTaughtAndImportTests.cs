@@ -25,6 +25,8 @@ public class LessonsTaughtAndImportTests
         var history = vm.Lessons.Single(l => l.Name == "History");
         var removed = vm.Taughts.First(t => t.SubjectName == "Mathematics");
         db.Service.InsertSchedule(new Schedule(removed.Id, 1, 1));
+        var kept = db.Service.GetTaughts().First(t => t.Id != removed.Id);
+        db.Service.InsertSchedule(new Schedule(kept.Id, 2, 2));
         vm.AddLessonCommand.Execute(history);
         vm.RemoveTaughtCommand.Execute(removed);
         Assert.Equal(stored.Count, vm.SelectedLessonsCount);
@@ -34,6 +36,7 @@ public class LessonsTaughtAndImportTests
         var now = db.Service.GetTaughts().Where(t => t.ClassroomId == first.Id).ToList();
         Assert.False(db.Service.TaughtExists(removed.Id));
         Assert.Empty(db.Service.GetSchedules(new List<Taught> { removed }));
+        Assert.Equal(kept.Id, Assert.Single(db.Service.GetSchedules()).TaughtId);
         Assert.Equal(2, now.Count(t => t.SubjectId == history.Id));
         Assert.Equal(stored.Count, now.Count);
         Assert.All(vm.Taughts, t => Assert.Equal(vm.Classrooms[1].Id, t.ClassroomId));

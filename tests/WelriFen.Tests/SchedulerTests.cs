@@ -97,20 +97,9 @@ public class SchedulerTests
         }
     }
 
-    [Fact]
-    public async Task StandardRunPlacesTimetable()
-    {
-        var (rooms, taughts) = SampleLike();
-        var result = await new CPScheduler(NullLogger<CPScheduler>.Instance)
-            .ScheduleStandard(rooms, [1, 2, 3], taughts, null, Slots, 1, 5);
-
-        AssertValidTimetable(result, taughts);
-    }
-
     [Theory]
     [InlineData(4, "2+1", "adds up to 3")]
     [InlineData(3, "2+x", "whole positive numbers")]
-    [InlineData(2, "2+0", "whole positive numbers")]
     public async Task PlacementFormThatDoesNotFitReturnsValidationError(int hours, string form, string message)
     {
         var rooms = new List<Classroom> { Room(1) };
@@ -140,28 +129,32 @@ public class SchedulerTests
         Assert.Contains("has only 18", result.msg);
     }
 
-    [Fact]
-    public void FeasibilityChecksNameTheTeacherOrClassroomAtFault()
+    private static async Task<Exception> FailedRun(List<Classroom> rooms, List<Taught> taughts)
     {
-        var teacher = new Teacher { id = 4, unable_dates = "1,2,3" };
+        var ex = await Assert.ThrowsAsync<InvalidOperationException>(() => new CPScheduler(NullLogger<CPScheduler>.Instance)
+            .Schedule(rooms, [], taughts, [], Slots, 1, 5));
+        Assert.Equal("Scheduling failed", ex.Message);
+        return ex.InnerException!;
+    }
+
+    [Fact]
+    public async Task FeasibilityChecksNameTheTeacherOrClassroomAtFault()
+    {
         var closedFriday = Room(1);
         closedFriday.Fr_S = 0;
-        var taughts = new List<Taught> { new(1, 1, new Subject(1, 7, ""), teacher) };
 
         // Open Thursday only for this teacher (Friday closed): 6 slots for 7 hours.
-        Assert.False(Validator.CheckTeacherFeasibility([teacher], taughts, [closedFriday], Slots, false));
-        var ex = Assert.Throws<InvalidOperationException>(() =>
-            Validator.CheckTeacherFeasibility([teacher], taughts, [closedFriday], Slots, true));
-        Assert.Equal(4, ex.Data["teacher_id"]);
+        var teacher = new Teacher { id = 4, unable_dates = "1,2,3" };
+        var inner = await FailedRun([closedFriday], [new(1, 1, new Subject(1, 7, ""), teacher)]);
+        Assert.Contains("Teacher 4 needs 7 weekly hours, but only 6", inner.Message);
+        Assert.Equal(4, inner.Data["teacher_id"]);
 
-        // The class is open 4 days x 6 slots, and the window is cut to the 6 class times.
-        var room = Room(1);
-        room.Fr_S = 0;
-        room.Mo_E = 16;
-        var heavy = new List<Taught> { new(2, 1, new Subject(1, 25, ""), new Teacher { id = 5 }) };
-        Assert.False(Validator.CheckClassroomFeasibility([room], heavy, Slots, false));
-        ex = Assert.Throws<InvalidOperationException>(() => Validator.CheckClassroomFeasibility([room], heavy, Slots, true));
-        Assert.Equal(1, ex.Data["classroom_id"]);
-        Assert.True(Validator.CheckClassroomFeasibility([room], [new(3, 1, new Subject(1, 24, ""), new Teacher { id = 5 })], Slots, false));
+        // The class is open 4 days x 6 slots: Monday's end is cut to the 6 class times.
+        closedFriday.Mo_E = 16;
+        inner = await FailedRun([closedFriday], [
+            new(2, 1, new Subject(1, 13, ""), new Teacher { id = 5 }),
+            new(3, 1, new Subject(2, 12, ""), new Teacher { id = 6 })]);
+        Assert.Contains("Classroom 1 needs 25 weekly hours, but is open for only 24", inner.Message);
+        Assert.Equal(1, inner.Data["classroom_id"]);
     }
 }

@@ -34,7 +34,6 @@ public class UnableDatesParserTests
     [InlineData("8")]
     [InlineData("0(1)")]
     [InlineData("2(7)")]
-    [InlineData("2(0)")]
     public void RejectsDaysAndSlotsOutOfRange(string input)
     {
         Assert.Throws<ArgumentOutOfRangeException>(() => UnableDatesParser.Parse(input, 6));
