@@ -322,6 +322,7 @@ namespace WelriFen.App
             dataGridViewDelivery.TabIndex = 26;
             dataGridViewDelivery.CellDoubleClick += dataGridViewDelivery_CellDoubleClick;
             dataGridViewDelivery.CellEndEdit += dataGridViewDelivery_CellEndEdit;
+            dataGridViewDelivery.DataError += dataGridViewDelivery_DataError;
             dataGridViewDelivery.CurrentCellDirtyStateChanged += dataGridViewDelivery_CurrentCellDirtyStateChanged;
             // 
             // dataGridViewTextBoxColumn6

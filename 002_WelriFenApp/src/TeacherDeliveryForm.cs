@@ -305,6 +305,19 @@ public partial class TeacherDeliveryForm : DataForm
         }
     }
 
+    private void dataGridViewDelivery_DataError(object sender, DataGridViewDataErrorEventArgs e)
+    {
+        // Mono parses the Teacher 2 combo's shown name as an Int32 and fails, so CellEndEdit never
+        // runs; the chosen teacher is taken from the combo box and saved as CellEndEdit does.
+        if (e.ColumnIndex == colTeacher2.Index && dataGridViewDelivery.EditingControl is ComboBox combo
+            && dataGridViewDelivery.Rows[e.RowIndex].DataBoundItem is Taught t)
+        {
+            t.Teacher2Id = (int?)combo.SelectedValue;
+            dataGridViewDelivery.CancelEdit();
+            dataGridViewDelivery_CellEndEdit(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+        }
+    }
+
     private void btnFetch_Click(object sender, EventArgs e)
     {
         // The button toggles between the overview board and the two lesson grids; the board is
@@ -323,6 +336,9 @@ public partial class TeacherDeliveryForm : DataForm
             btnFetch.BackColor = Color.LightSteelBlue; // Light blue
         }
 
+        // Mono's table layout places controls in collection order, hidden ones too, so the open
+        // board goes first and takes the cells of the lesson grids.
+        tableLayoutPanel5.Controls.SetChildIndex(panelBulletinBoard, _bulletinBoardVisible ? 0 : tableLayoutPanel5.Controls.Count - 1);
         panelBulletinBoard.Visible = _bulletinBoardVisible;
         labelTaughtTitle.Visible = !_bulletinBoardVisible;
         labelDelivery.Visible = !_bulletinBoardVisible;

@@ -61,16 +61,25 @@ public class DataFormsTests
         Ui.Call(form, "dataGridViewTaught_CellDoubleClick", form, new DataGridViewCellEventArgs(0, 0));
         Assert.Equal(teacher.Id, db.Service.GetTaught(open.Id).TeacherId);
 
-        // A second teacher is set, and "[None]" clears it.
+        // A second teacher chosen in the Teacher 2 combo is saved when the cell is left, and
+        // "[None]", the first entry, clears it.
         var delivery = Ui.Field<BindingSource>(form, "bsDelivery");
+        var grid = Ui.Field<DataGridView>(form, "dataGridViewDelivery");
         var colTeacher2 = Ui.Field<DataGridViewComboBoxColumn>(form, "colTeacher2");
         var row = IndexOf<Taught>(delivery, t => t.Id == open.Id);
         var other = db.Service.GetTeachers().First(t => t.Id != teacher.Id);
-        ((Taught)delivery[row]).Teacher2Id = other.Id;
-        Ui.Call(form, "dataGridViewDelivery_CellEndEdit", form, new DataGridViewCellEventArgs(colTeacher2.Index, row));
+        void Choose(int index)
+        {
+            grid.CurrentCell = grid[colTeacher2.Index, row];
+            ((ComboBox)grid.EditingControl).SelectedIndex = index;
+            // Under Mono the first move only ends the edit; the second leaves the cell, as a
+            // second click does.
+            grid.CurrentCell = grid[0, row];
+            grid.CurrentCell = grid[0, row];
+        }
+        Choose(1);
         Assert.Equal(other.Id, db.Service.GetTaught(open.Id).Teacher2Id);
-        ((Taught)delivery[row]).Teacher2Id = 0;
-        Ui.Call(form, "dataGridViewDelivery_CellEndEdit", form, new DataGridViewCellEventArgs(colTeacher2.Index, row));
+        Choose(0);
         Assert.Null(db.Service.GetTaughts().Single(t => t.Id == open.Id).Teacher2Id);
 
         // Double click on the last delivered taught withdraws it and its schedules.
@@ -88,8 +97,11 @@ public class DataFormsTests
         Ui.Call(form, "dataGridViewTeachers_CellContentClick", form, new DataGridViewCellEventArgs(2, 0));
         Assert.Equal(before ?? "", db.Service.GetTeacher(teacher.Id).UnableDates);
 
-        // The bulletin board lists the classes, with the open taught unassigned.
+        // The bulletin board lists the classes, with the open taught unassigned, in the place of
+        // the lesson grids.
+        var taughtBounds = Ui.Field<DataGridView>(form, "dataGridViewTaught").Bounds;
         Ui.Click(form, "btnFetch_Click");
+        Assert.True(Ui.Field<Panel>(form, "panelBulletinBoard").Bounds.IntersectsWith(taughtBounds));
         var board = Ui.Field<RichTextBox>(form, "rtbBulletinBoard").Text;
         Assert.Contains(room.Name, board);
         Assert.Contains($"{withdrawn.SubjectName} ({withdrawn.Subject.WeeklyHours} hrs) - Unassigned", board);
