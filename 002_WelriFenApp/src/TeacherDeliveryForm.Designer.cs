@@ -323,6 +323,7 @@ namespace WelriFen.App
             dataGridViewDelivery.CellDoubleClick += dataGridViewDelivery_CellDoubleClick;
             dataGridViewDelivery.CellEndEdit += dataGridViewDelivery_CellEndEdit;
             dataGridViewDelivery.DataError += dataGridViewDelivery_DataError;
+            dataGridViewDelivery.CellFormatting += dataGridViewDelivery_CellFormatting;
             dataGridViewDelivery.CurrentCellDirtyStateChanged += dataGridViewDelivery_CurrentCellDirtyStateChanged;
             // 
             // dataGridViewTextBoxColumn6

@@ -318,6 +318,17 @@ public partial class TeacherDeliveryForm : DataForm
         }
     }
 
+    private void dataGridViewDelivery_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+    {
+        // Mono's combo cell shows the raw Teacher2Id; the name is looked up in the column's list.
+        if (e.ColumnIndex == colTeacher2.Index && e.Value is int id
+            && colTeacher2.DataSource is List<Teacher> teachers)
+        {
+            e.Value = teachers.FirstOrDefault(t => t.Id == id)?.Name;
+            e.FormattingApplied = true;
+        }
+    }
+
     private void btnFetch_Click(object sender, EventArgs e)
     {
         // The button toggles between the overview board and the two lesson grids; the board is

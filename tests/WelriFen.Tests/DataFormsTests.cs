@@ -79,6 +79,7 @@ public class DataFormsTests
         }
         Choose(1);
         Assert.Equal(other.Id, db.Service.GetTaught(open.Id).Teacher2Id);
+        Assert.Equal(other.Name, grid[colTeacher2.Index, row].FormattedValue);
         Choose(0);
         Assert.Null(db.Service.GetTaughts().Single(t => t.Id == open.Id).Teacher2Id);
 
