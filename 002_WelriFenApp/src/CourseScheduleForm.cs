@@ -297,6 +297,7 @@ namespace WelriFen.App
                 // The lesson selection is dropped, so the new teacher's grid is not painted
                 // against a lesson of the previous teacher.
                 dataGridViewDelivery.ClearSelection();
+                _taught = null;
                 _teacher = UpdateTeacherSelection();
                 // Delivery must load before the schedule, because the remaining hours depend on
                 // _totalHours.
@@ -628,13 +629,14 @@ namespace WelriFen.App
                         {
                             // The in-memory entry carries the Taught reference, because later
                             // checks read teacher data from it. The row written to the database
-                            // holds only the ids.
+                            // holds only the ids, and is written first, so a failed write leaves
+                            // the view as it was.
+                            dataService.InsertSchedule(new Schedule(_taught.Id, row + 1, col + 1));
                             _teacherSchedules.Add(newSchedule);
                             _weeklyClassTimes[row, col] = ScheduleGrid.SlotState.AssignedToCurrent;
                             _weeklyTeacherTimes[row, col] = _taught;
                             SG.SetButtonState(clickedButton, ScheduleGrid.SlotState.AssignedToCurrent);
                             SG.SetButtonText(clickedButton, _taught.ClassName ?? "");
-                            dataService.InsertSchedule(new Schedule(_taught.Id, row + 1, col + 1));
                             // The counters are adjusted by hand instead of reloaded, so they stay
                             // in step with the single insert.
                             _assignedHours++;
@@ -655,14 +657,14 @@ namespace WelriFen.App
                             x.ClasstimeId == newSchedule.ClasstimeId);
                         if (foundItem != null)
                         {
+                            // The row is deleted first, by the found entry's lesson id, weekday
+                            // and classtime, the same key the insert used.
+                            dataService.DeleteItem(new Schedule(foundItem.TaughtId, row + 1, col + 1));
                             _teacherSchedules.Remove(foundItem);
                             _weeklyClassTimes[row, col] = ScheduleGrid.SlotState.Available;
                             _weeklyTeacherTimes[row, col] = null;
                             SG.SetButtonState(clickedButton, ScheduleGrid.SlotState.Available);
                             SG.SetButtonText(clickedButton, "");
-                            // The row is deleted by lesson id, weekday and classtime, the same key
-                            // the insert used.
-                            dataService.DeleteItem(new Schedule(_taught.Id, row + 1, col + 1));
                             _assignedHours--;
                             _remainHours++;
                         }
@@ -678,9 +680,9 @@ namespace WelriFen.App
                     Console.WriteLine($"Clicked Button - Tag = {clickedButton?.Tag}");
                 }
             }
-            catch
+            catch (Exception e)
             {
-                // bah...
+                MessageBox.Show("Error saving schedule: " + e.Message);
             }
         }
 
@@ -697,6 +699,7 @@ namespace WelriFen.App
             if (_weeklyClassTimes[row, col] == ScheduleGrid.SlotState.Available ||
                 _weeklyClassTimes[row, col] == ScheduleGrid.SlotState.UnableDate)
             {
+                var unableDates = _teacher.UnableDates;
                 try
                 {
                     var weekday = row + 1;
@@ -729,7 +732,9 @@ namespace WelriFen.App
                             foreach (var item in Enumerable.Range(1, classTimeCount).Except([ctid]).ToList())
                             {
                                 teacherUnable.Days[weekday].Add(item);
-                                _weeklyClassTimes[row, item - 1] = ScheduleGrid.SlotState.UnableDate;
+                                // Closed slots and slots taken by others keep their state.
+                                if (_weeklyClassTimes[row, item - 1] == ScheduleGrid.SlotState.Available)
+                                    _weeklyClassTimes[row, item - 1] = ScheduleGrid.SlotState.UnableDate;
                             }
                             // mark the current slot as available
                             _weeklyClassTimes[row, col] = ScheduleGrid.SlotState.Available;
@@ -767,9 +772,11 @@ namespace WelriFen.App
                     dataService.UpdateItem(_teacher);
                     UpdateScheduleButtons();
                 }
-                catch
+                catch (Exception e)
                 {
-                    // bah...
+                    // The toggle was not saved, so the teacher keeps the stored slots.
+                    _teacher.UnableDates = unableDates;
+                    MessageBox.Show("Error saving unavailable slots: " + e.Message);
                 }
             }
         }
@@ -1203,16 +1210,14 @@ namespace WelriFen.App
             btnStandardSchedule.Enabled = true;
             Text = "Course Schedule";
 
-            // delete old schedules
-            dataService.DeleteScheduleItems();
-
             // process results
             if (result.status == SolverStatus.Optimal || result.status == SolverStatus.Feasible)
             {
                 if (result.schedules is not null && result.schedules.Count > 0)
                 {
-                    // Only an OPTIMAL or FEASIBLE result with schedules is written. The view is
-                    // then reloaded from the database.
+                    // Only an OPTIMAL or FEASIBLE result with schedules replaces the old
+                    // schedules. The view is then reloaded from the database.
+                    dataService.DeleteScheduleItems();
                     dataService.InsertSchedules(result.schedules.Select(s =>
                         new Schedule(s.taught_id, s.week_day, s.classtime_id)));
                     
@@ -1445,14 +1450,13 @@ namespace WelriFen.App
             btnStandardSchedule.Enabled = true;
             Text = "Course Schedule";
 
-            // As in OnRunWorkerCompleted, stored schedules are removed before the status is
-            // checked.
-            dataService.DeleteScheduleItems();
-
             if (result.status == SolverStatus.Optimal || result.status == SolverStatus.Feasible)
             {
                 if (result.schedules is not null && result.schedules.Count > 0)
                 {
+                    // As in OnRunWorkerCompleted, stored schedules are replaced only by a result
+                    // with schedules.
+                    dataService.DeleteScheduleItems();
                     dataService.InsertSchedules(result.schedules.Select(s =>
                         new Schedule(s.taught_id, s.week_day, s.classtime_id)));
 

@@ -184,7 +184,11 @@ namespace WelriFen.App
                     // The cell text is whatever string sits in Tag, so the (row, col) tuple set
                     // above draws as empty until SetButtonText replaces it. Click handlers use the
                     // captured row and col and never read Tag.
-                    control.Paint += (sender, e) => e.Graphics.DrawString(control.Tag as string ?? string.Empty, ButtonTextFont, new SolidBrush(control.ForeColor), control.ClientRectangle, sf);
+                    control.Paint += (sender, e) =>
+                    {
+                        using var brush = new SolidBrush(control.ForeColor);
+                        e.Graphics.DrawString(control.Tag as string ?? string.Empty, ButtonTextFont, brush, control.ClientRectangle, sf);
+                    };
                     // The handler uses MouseUp with a left-button check instead of Click. Cells
                     // disabled by InitSchedule receive no mouse input and so never report clicks.
                     control.MouseUp += (sender, e) =>
@@ -299,11 +303,13 @@ namespace WelriFen.App
             SetButtonText(btn, text);
         }
         /// <summary>
-        /// Stores the text in Tag, where the Paint handler reads it. A null text draws as empty.
+        /// Stores the text in Tag, where the Paint handler reads it, and repaints the button. A null
+        /// text draws as empty.
         /// </summary>
         public void SetButtonText(Button btn, string text)
         {
             btn.Tag = text;
+            btn.Invalidate();
         }
 
 

@@ -16,14 +16,21 @@ public class CourseScheduleFormTests
         return form;
     }
 
-    // Selects the first taught of the selected teacher, as a click on the delivery grid does.
-    private static Taught SelectFirstTaught(CourseScheduleForm form)
+    // Selects a taught of the selected teacher, as a click on the delivery grid does.
+    private static Taught SelectFirstTaught(CourseScheduleForm form, int index = 0)
     {
         var grid = Ui.Field<DataGridView>(form, "dataGridViewDelivery");
-        Ui.Field<BindingSource>(form, "bsDelivery").Position = 0;
-        grid.Rows[0].Selected = true;
+        Ui.Field<BindingSource>(form, "bsDelivery").Position = index;
+        grid.Rows[index].Selected = true;
         Ui.Call(form, "DataGridViewDelivery_SelectionChanged", form, EventArgs.Empty);
         return Ui.Field<Taught>(form, "_taught");
+    }
+
+    private static void SelectTeacher(CourseScheduleForm form, int index)
+    {
+        Ui.Field<BindingSource>(form, "bsTeachers").Position = index;
+        Ui.Field<DataGridView>(form, "dataGridViewTeachers").Rows[index].Selected = true;
+        Ui.Call(form, "DataGridViewTeachers_SelectionChanged", form, EventArgs.Empty);
     }
 
     private static void Cell(CourseScheduleForm form, int row, int col, bool doubleClick)
@@ -54,6 +61,62 @@ public class CourseScheduleFormTests
         Assert.Equal(new[] { 4 }, WelriFen.Common.UnableDatesParser.Parse(db.Service.GetTeacher(teacher.Id).UnableDates, 6).Days[2]);
         Cell(form, 1, 3, doubleClick: true);
         Assert.Equal(before, db.Service.GetTeacher(teacher.Id).UnableDates);
+
+        // Freeing Friday's first slot for 2A, which closes after period 4, leaves periods 5 and 6
+        // closed: a double click there changes nothing.
+        SelectFirstTaught(form, 2);
+        Cell(form, 4, 0, doubleClick: true);
+        Cell(form, 4, 5, doubleClick: true);
+        Assert.Equal(new[] { 2, 3, 4, 5, 6 }, WelriFen.Common.UnableDatesParser.Parse(db.Service.GetTeacher(teacher.Id).UnableDates, 6).Days[5]);
+    });
+
+    [Fact]
+    public void ClicksActOnTheSelectedTeachersLessonsAndFailedSavesChangeNothing() => Ui.Run(() =>
+    {
+        using var db = new TempDatabase();
+        db.Service.InsertItem(new Teacher { Name = "Zed Young", TeacherBranch = "Music" });
+        using var form = Open(db);
+        using var boxes = new MessageBoxes();
+
+        // Gus Hale gives History and Art in 1A: a click on his History slot with Art selected
+        // frees it in the database too.
+        SelectTeacher(form, 3);
+        var history = SelectFirstTaught(form);
+        Cell(form, 1, 2, doubleClick: false);
+        Assert.Equal(history.Id, Assert.Single(db.Service.GetSchedules()).TaughtId);
+        SelectFirstTaught(form, 1);
+        Cell(form, 1, 2, doubleClick: false);
+        Assert.Empty(db.Service.GetSchedules());
+
+        // A teacher without lessons has none selected, so a click assigns nothing.
+        SelectTeacher(form, 6);
+        Cell(form, 1, 2, doubleClick: false);
+        Assert.Empty(db.Service.GetSchedules());
+
+        // A save that fails is reported and leaves the slot free.
+        SelectTeacher(form, 0);
+        SelectFirstTaught(form);
+        WelriFen2Context.Init("/nonexistent/welrifen.db");
+        try
+        {
+            Cell(form, 1, 2, doubleClick: false);
+        }
+        finally
+        {
+            WelriFen2Context.Init(db.Path);
+        }
+        Assert.Contains(boxes.Texts, t => t.StartsWith("Error saving schedule"));
+        Assert.Equal("0", Ui.Field<TextBox>(form, "txtAssignedHours").Text);
+        Cell(form, 1, 2, doubleClick: false);
+        Assert.Single(db.Service.GetSchedules());
+
+        // A new cell text is painted at once.
+        var grid = Ui.Field<ScheduleGrid>(form, "SG");
+        var button = Ui.Field<Button[,]>(grid, "_buttons")[0, 0];
+        var repainted = false;
+        button.Invalidated += (_, _) => repainted = true;
+        grid.SetButtonText(button, "1B");
+        Assert.True(repainted);
     });
 
     [Theory]
@@ -79,6 +142,25 @@ public class CourseScheduleFormTests
 
         Ui.Click(form, "btn_Dealicate_Click");
         Assert.Empty(db.Service.GetSchedules());
+    });
+
+    [Theory]
+    [InlineData("btnDelivery_Click")]
+    [InlineData("btnStandardSchedule_Click")]
+    public void AllocationThatFailsKeepsTheStoredTimetable(string button) => Ui.Run(() =>
+    {
+        using var db = new TempDatabase();
+        // 1A History has 2 weekly hours, but 3 slots are pinned: no timetable can keep them.
+        var history = db.Service.GetTaughtsWithTeachersClassesLessons().First(t => t.SubjectName == "History");
+        foreach (var (day, period) in new[] { (1, 3), (1, 4), (2, 3) })
+            db.Service.InsertSchedule(new Schedule(history.Id, day, period));
+        using var form = Open(db);
+        using var boxes = new MessageBoxes();
+
+        Ui.Click(form, button);
+        Ui.WaitUntil(() => boxes.Texts.Any(t => t.Contains("not succeed") || t.Contains("Error")), 120);
+        Assert.Contains("Infeasible", boxes.Texts.Last());
+        Assert.Equal(3, db.Service.GetSchedules().Count);
     });
 
     [Fact]

@@ -42,6 +42,36 @@ public class LessonsTaughtAndImportTests
         Assert.All(vm.Taughts, t => Assert.Equal(vm.Classrooms[1].Id, t.ClassroomId));
     }
 
+    [Fact]
+    public void ViewModelSavesOnlyTheTaughtsOfTheClassItLoaded()
+    {
+        using var db = new TempDatabase();
+        var twin = db.Service.GetClassrooms().Single(c => c.Name == "1B");
+        twin.Name = "1A";
+        db.Service.UpdateItem(twin);
+        int Stored(int classId) => db.Service.GetTaughts().Count(t => t.ClassroomId == classId);
+        var vm = new LessonTaughtViewModel(db.Service);
+        var errors = new List<string>();
+        vm.ErrorOccurred += errors.Add;
+        vm.Load();
+        var first = vm.Classrooms.Single(c => c.Name == "1A" && c.Id != twin.Id);
+        var other = vm.Classrooms.Single(c => c.Name == "2A");
+        var (firstCount, twinCount) = (Stored(first.Id), Stored(twin.Id));
+
+        // Saving 1A leaves the other class named 1A as it was.
+        vm.SelectedClassroom = first;
+        vm.SelectedClassroom = other;
+        Assert.Equal(twinCount, Stored(twin.Id));
+
+        // A class whose taughts could not be loaded is not saved from the emptied list.
+        WelriFen2Context.Init("/nonexistent/welrifen.db");
+        vm.SelectedClassroom = first;
+        WelriFen2Context.Init(db.Path);
+        vm.SelectedClassroom = other;
+        Assert.Contains(errors, e => e.StartsWith("Error loading taughts"));
+        Assert.Equal(firstCount, Stored(first.Id));
+    }
+
     private static string WriteFile(string ext, string[][] rows)
     {
         var path = Path.Combine(Path.GetTempPath(), $"welrifen-import-{Guid.NewGuid():N}{ext}");
@@ -67,19 +97,22 @@ public class LessonsTaughtAndImportTests
         using var db = new TempDatabase();
         var anna = db.Service.GetTeachers().Single(t => t.Name == "Anna Berg");
         var service = new TeacherImportService(db.Service);
+        // Each header holds the letters of another column's pattern ("ad", "teacher", "branch").
         var path = WriteFile(ext, [
-            ["Name", "Branch", "Education"],
-            ["Anna Berg", "Mathematics", "Physics"],
-            ["Lena Moss", "Music", "Arts"],
-            ["Olaf Pike", "", "Arts"]]);
+            ["Grade", "Education Branch", "Teacher Branch", "Teacher Name"],
+            ["5", "Physics", "Mathematics", "Anna Berg"],
+            ["6", "Arts", "Music", "Lena Moss"],
+            ["7", "Arts", "", "Olaf Pike"],
+            ["6", "Arts", "Music", "lena moss"]]);
 
         var items = service.ParseFile(path);
         service.AnalyzeForDuplicates(items);
 
-        Assert.Equal(new[] { ImportStatus.Update, ImportStatus.New, ImportStatus.Error }, items.Select(i => i.Status).ToArray());
+        Assert.Equal(new[] { ImportStatus.Update, ImportStatus.New, ImportStatus.Error, ImportStatus.Error }, items.Select(i => i.Status).ToArray());
         Assert.Equal(anna.Id, items[0].ExistingTeacherId);
+        Assert.Equal("Duplicate of row 3 in file", items[3].Message);
         var result = service.ExecuteImport(items);
-        Assert.Equal((1, 1, 1), (result.InsertedCount, result.UpdatedCount, result.ErrorCount));
+        Assert.Equal((1, 1, 2), (result.InsertedCount, result.UpdatedCount, result.ErrorCount));
         Assert.Equal("Physics", db.Service.GetTeacher(anna.Id).EducationBranch);
         Assert.Contains(db.Service.GetTeachers(), t => t.Name == "Lena Moss" && t.TeacherBranch == "Music");
     }

@@ -120,9 +120,9 @@ public class LessonImportService
     {
         if (!columnMap.ContainsKey(ColName))
             throw new InvalidOperationException("Required column not found. Expected: 'Lesson Name', 'Lesson', 'Name', 'Subject', 'Ders', etc.");
-        // Either column is enough, since weekly hours can be derived from the placement form.
-        if (!columnMap.ContainsKey(ColPlacementForm) && !columnMap.ContainsKey(ColWeeklyHours))
-            throw new InvalidOperationException("Required column not found. Expected 'Placement Form' (e.g. 2+2) and/or 'Weekly Lesson Hours'.");
+        // The placement form is required on every row, and weekly hours can be derived from it.
+        if (!columnMap.ContainsKey(ColPlacementForm))
+            throw new InvalidOperationException("Required column not found. Expected 'Placement Form' (e.g. 2+2).");
     }
 
     private static Dictionary<string, int> MapHeaderColumns(IEnumerable<(int ColumnNumber, string Header)> headers)
@@ -168,7 +168,7 @@ public class LessonImportService
         => h == "pf" || h == "form" || h == "placement" || h.Contains("placement") || h == "yerlesim" || h.Contains("yerlesim") || h == "dagilim" || h.Contains("dagilim");
 
     private static bool IsWeeklyHoursColumn(string h)
-        => h == "wlh" || h == "hours" || h == "hour" || h == "saat" || h.Contains("weekly") || h.Contains("hours") || h.Contains("haftalik") || h.Contains("dersaati");
+        => h == "wlh" || h == "hours" || h == "hour" || h == "saat" || h.Contains("weekly") || h.Contains("hours") || h.Contains("haftalik") || h.Contains("derssaati");
 
     private static bool IsNameColumn(string h)
         => h == "name" || h == "lesson" || h == "subject" || h == "ders" || h == "ad" || h == "adi" || h.Contains("lessonname") || h.Contains("subjectname") || h.Contains("dersadi") || h.Contains("name");

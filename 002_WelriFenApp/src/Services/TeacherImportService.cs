@@ -99,15 +99,12 @@ public class TeacherImportService
             throw new InvalidOperationException("Required column not found. Expected: 'Branch', 'Subject', 'Department', 'Brans', 'Ders', etc.");
 
         var dataRows = worksheet.RowsUsed().Skip(1);
-        // This counter only advances over used rows, so after a blank row in the sheet the
-        // reported numbers drift from the sheet's own row numbers.
-        int rowNumber = 1;
+        // The sheet's own row numbers are reported, so blank rows in between are counted.
         foreach (var row in dataRows)
         {
-            rowNumber++;
             var item = new TeacherImportItem
             {
-                RowNumber = rowNumber,
+                RowNumber = row.RowNumber(),
                 Name = GetCellValue(row, columnMap, "Name"),
                 TeacherBranch = GetCellValue(row, columnMap, "TeacherBranch"),
                 EducationBranch = GetCellValue(row, columnMap, "EducationBranch")
@@ -131,8 +128,8 @@ public class TeacherImportService
             // Only spaces and underscores are removed here, unlike the lesson importer which
             // strips all non-alphanumerics.
             var header = (cell.Value.ToString()?.Trim() ?? "").ToLowerInvariant().Replace(" ", "").Replace("_", "");
-            // The else-if chain gives one header one role, with name checked first; "subjectname"
-            // therefore becomes Name, not TeacherBranch, because it contains "name".
+            // The else-if chain gives one header one role, with name checked first; a header that
+            // names a branch or an education, such as "subjectname", is not taken as Name.
             if (IsNameColumn(header) && !columnMap.ContainsKey("Name"))
                 columnMap["Name"] = cell.Address.ColumnNumber;
             else if (IsBranchColumn(header) && !columnMap.ContainsKey("TeacherBranch"))
@@ -146,16 +143,18 @@ public class TeacherImportService
 
     private static bool IsNameColumn(string header)
     {
-        var patterns = new[] { "teachername", "name", "fullname", "teacher", "ad", "isim", "adi" };
-        // Matching is by substring, so short patterns such as "ad" match any header containing
-        // those letters.
-        return patterns.Any(p => header == p || header.Contains(p));
+        var patterns = new[] { "teachername", "name", "fullname", "teacher", "ad", "isim", "adi", "ogretmenad" };
+        // Matching is by substring, but the short patterns "ad" and "adi" must be the whole header,
+        // as in the CSV map, or any header containing those letters, such as "grade", would match.
+        return patterns.Any(p => header == p || (p.Length > 3 && header.Contains(p)))
+            && !IsBranchColumn(header) && !IsEducationColumn(header);
     }
 
     private static bool IsBranchColumn(string header)
     {
         var patterns = new[] { "teacherbranch", "branch", "subject", "specialization", "department", "field", "expertise", "brans", "ders", "alan" };
-        return patterns.Any(p => header == p || header.Contains(p));
+        // "educationbranch" contains "branch" but names the education column.
+        return patterns.Any(p => header == p || header.Contains(p)) && !IsEducationColumn(header);
     }
 
     private static bool IsEducationColumn(string header)
@@ -179,6 +178,8 @@ public class TeacherImportService
             .GroupBy(t => GetTeacherKey(t.Name, t.TeacherBranch))
             .ToDictionary(g => g.Key, g => g.First());
 
+        var seenInFile = new Dictionary<string, int>();
+
         foreach (var item in items)
         {
             if (string.IsNullOrWhiteSpace(item.Name))
@@ -195,6 +196,15 @@ public class TeacherImportService
             }
 
             var key = GetTeacherKey(item.Name, item.TeacherBranch);
+            // A second row for the same teacher would insert or update it twice.
+            if (seenInFile.TryGetValue(key, out int firstRow))
+            {
+                item.Status = ImportStatus.Error;
+                item.Message = $"Duplicate of row {firstRow} in file";
+                continue;
+            }
+            seenInFile[key] = item.RowNumber;
+
             if (existingTeachers.TryGetValue(key, out var existing))
             {
                 item.Status = ImportStatus.Update;

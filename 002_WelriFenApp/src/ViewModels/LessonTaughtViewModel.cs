@@ -27,6 +27,10 @@ namespace WelriFen.App.ViewModels
         [NotifyPropertyChangedFor(nameof(ClassTotalHours))]
         private Classroom? selectedClassroom;
 
+        // Set when the selected class's taughts could not be loaded, so the emptied list is not
+        // saved over the stored ones.
+        private bool _taughtsLoadFailed;
+
         public LessonTaughtViewModel(IDataService dataService)
         {
             _dataService = dataService;
@@ -115,11 +119,13 @@ namespace WelriFen.App.ViewModels
 
         private void SaveClass(Classroom classroom)
         {
+            if (_taughtsLoadFailed)
+                return;
             try
             {
-                // Stored taughts are looked up by class name, so two classes with the same name
-                // would share this list.
-                var existingTaught = _dataService.GetTaught(classroom.Name, null);
+                // Stored taughts are looked up by class id, so a class of the same name keeps its
+                // own.
+                var existingTaught = _dataService.GetTaughtWithTeacherLessonAndClass(classroom.Id, false);
                 if (existingTaught is not null)
                 {
                     foreach (var ot in existingTaught)
@@ -156,12 +162,14 @@ namespace WelriFen.App.ViewModels
             try
             {
                 ReplaceAll(Taughts, _dataService.GetTaughtWithTeacherLessonAndClass(classId, blankTeacherName: false));
+                _taughtsLoadFailed = false;
             }
             catch (Exception ex)
             {
                 // On a load error the list is emptied so the previous class's taughts are not
                 // shown for this class.
                 Taughts.Clear();
+                _taughtsLoadFailed = true;
                 ErrorOccurred?.Invoke($"Error loading taughts: {ex.Message}");
             }
         }

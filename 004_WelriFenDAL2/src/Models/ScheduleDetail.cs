@@ -70,11 +70,11 @@ public class ScheduleDetail
 
         // 1語 → 先頭5文字（5文字未満はそのまま）
         if (parts.Length == 1)
-            return tn.Substring(0, Math.Min(5, tn.Length)).ToUpper();
+            return parts[0].Substring(0, Math.Min(5, parts[0].Length)).ToUpper();
 
         // 2語 → 1語目の先頭1文字 + "." + 2語目の先頭最大4文字
         if (parts.Length == 2)
-            return $"{parts[0][0]}." + parts[1].Substring(0, Math.Min(4, parts[1].Length)).ToUpper();
+            return ($"{parts[0][0]}." + parts[1].Substring(0, Math.Min(4, parts[1].Length))).ToUpper();
 
         // 3語 → 各語の先頭1文字を "." で連結
         return $"{parts[0][0]}.{parts[1][0]}.{parts[2][0]}".ToUpper();
