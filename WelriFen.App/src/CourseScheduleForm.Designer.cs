@@ -26,7 +26,7 @@ namespace WelriFen.App
         private System.Windows.Forms.Label labelRemainHours;
         private System.Windows.Forms.TextBox txtRemainHours;
         private ScheduleGrid SG;
-        private System.Windows.Forms.ToolStripButton btn_Dealicate;
+        private System.Windows.Forms.ToolStripButton btnDeallocate;
         private System.Windows.Forms.ToolStripButton btnPrint;
         private System.Windows.Forms.ToolStripButton btnClassView;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
@@ -76,7 +76,7 @@ namespace WelriFen.App
             toolStrip1 = new System.Windows.Forms.ToolStrip();
             btnDelivery = new System.Windows.Forms.ToolStripButton();
             btnStandardSchedule = new System.Windows.Forms.ToolStripButton();
-            btn_Dealicate = new System.Windows.Forms.ToolStripButton();
+            btnDeallocate = new System.Windows.Forms.ToolStripButton();
             btnPrint = new System.Windows.Forms.ToolStripButton();
             btnLocations = new System.Windows.Forms.ToolStripDropDownButton();
             miModeSchedule = new System.Windows.Forms.ToolStripMenuItem();
@@ -133,7 +133,7 @@ namespace WelriFen.App
             // 
             toolStrip1.AutoSize = false;
             toolStrip1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { btnDelivery, btnStandardSchedule, btn_Dealicate, btnPrint, btnLocations, btnSaveLocations, toolStripSeparator1, btnExit, btnClassView, btnLocation });
+            toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { btnDelivery, btnStandardSchedule, btnDeallocate, btnPrint, btnLocations, btnSaveLocations, toolStripSeparator1, btnExit, btnClassView, btnLocation });
             toolStrip1.Location = new System.Drawing.Point(0, 0);
             toolStrip1.Name = "toolStrip1";
             toolStrip1.Size = new System.Drawing.Size(961, 80);
@@ -166,18 +166,18 @@ namespace WelriFen.App
             btnStandardSchedule.Text = "Standard scheduling (strict placement)";
             btnStandardSchedule.Click += btnStandardSchedule_Click;
             // 
-            // btn_Dealicate
+            // btnDeallocate
             // 
-            btn_Dealicate.AutoSize = false;
-            btn_Dealicate.BackgroundImage = WelriFen.App.Properties.Resources.wipe_data;
-            btn_Dealicate.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            btn_Dealicate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            btn_Dealicate.ImageTransparentColor = System.Drawing.Color.Magenta;
-            btn_Dealicate.Margin = new System.Windows.Forms.Padding(6);
-            btn_Dealicate.Name = "btn_Dealicate";
-            btn_Dealicate.Size = new System.Drawing.Size(52, 52);
-            btn_Dealicate.Text = "Deallocate schedule";
-            btn_Dealicate.Click += btn_Dealicate_Click;
+            btnDeallocate.AutoSize = false;
+            btnDeallocate.BackgroundImage = WelriFen.App.Properties.Resources.wipe_data;
+            btnDeallocate.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            btnDeallocate.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            btnDeallocate.ImageTransparentColor = System.Drawing.Color.Magenta;
+            btnDeallocate.Margin = new System.Windows.Forms.Padding(6);
+            btnDeallocate.Name = "btnDeallocate";
+            btnDeallocate.Size = new System.Drawing.Size(52, 52);
+            btnDeallocate.Text = "Deallocate schedule";
+            btnDeallocate.Click += btnDeallocate_Click;
             // 
             // btnPrint
             // 

@@ -487,10 +487,10 @@ namespace WelriFen.App
                         {
                             _weeklyClassTimes[taughtSchedules[i].WeekDay - 1, taughtSchedules[i].ClasstimeId - 1]
                                 = ScheduleGrid.SlotState.AssignedToCurrent;
-                            Taught? tttt = dataService.GetTaughtWithClass(taughtSchedules[i].TaughtId);
-                            if (tttt != null)
+                            Taught? taughtWithClass = dataService.GetTaughtWithClass(taughtSchedules[i].TaughtId);
+                            if (taughtWithClass != null)
                             {
-                                SG.SetButtonText(taughtSchedules[i].WeekDay - 1, taughtSchedules[i].ClasstimeId - 1, tttt.ClassName ?? "");
+                                SG.SetButtonText(taughtSchedules[i].WeekDay - 1, taughtSchedules[i].ClasstimeId - 1, taughtWithClass.ClassName ?? "");
                             }
                         }
                         else
@@ -529,18 +529,18 @@ namespace WelriFen.App
                 {
                     // reset button
                     SG.SetButtonText(r, c, "");
-                    var tttt = _weeklyTeacherTimes[r, c];
-                    if (tttt != null)
+                    var teacherTaught = _weeklyTeacherTimes[r, c];
+                    if (teacherTaught != null)
                     {
                         // The button shows the class name of the lesson taking the slot, or
                         // nothing if the lookup fails.
-                        var ttttttt = dataService.GetTaughtWithClass(tttt.Id)?.Classroom.Name;
-                        SG.SetButtonText(r, c, ttttttt ?? "");
+                        var className = dataService.GetTaughtWithClass(teacherTaught.Id)?.Classroom.Name;
+                        SG.SetButtonText(r, c, className ?? "");
                         // With no lesson selected, the teacher's occupied slots are shown disabled
                         // rather than as own or other.
                         if (_taught is not null)
                         {
-                            if (tttt.Id == _taught.Id)
+                            if (teacherTaught.Id == _taught.Id)
                             {
                                 SG.SetButtonState(r, c, ScheduleGrid.SlotState.AssignedToCurrent);
                             }
@@ -867,7 +867,7 @@ namespace WelriFen.App
         /// <summary>
         /// Handles the deallocate button click, clearing all schedules for all teachers.
         /// </summary>
-        private void btn_Dealicate_Click(object sender, EventArgs e)
+        private void btnDeallocate_Click(object sender, EventArgs e)
         {
             // Hauptmenü: Plan aufheben
             var result = MessageBox.Show(
@@ -1029,9 +1029,9 @@ namespace WelriFen.App
                     // A shortfall only warns. The user may continue anyway.
                     if (teacherHours < teacherTotalHours)
                     {
-                        var result3 = MessageBox.Show(teacher.Name + ": needs " + teacherTotalHours + " weekly hours, but has " + teacherHours + ". Do you want to continue?",
+                        var continueResult = MessageBox.Show(teacher.Name + ": needs " + teacherTotalHours + " weekly hours, but has " + teacherHours + ". Do you want to continue?",
                             "WelriFen", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
-                        if (result3 == DialogResult.No)
+                        if (continueResult == DialogResult.No)
                         {
                             ResetSchedulingUI();
                             return;
@@ -1060,19 +1060,19 @@ namespace WelriFen.App
 
                 // Lessons with a second teacher pass both teachers with their unavailability, so
                 // the scheduler can respect both.
-                Func<Taught, CommonTaught> selector = (ttx => ttx.Teacher2 is null ?
+                Func<Taught, CommonTaught> selector = (taught => taught.Teacher2 is null ?
                     new CommonTaught(
-                        ttx.Id,
-                        ttx.ClassroomId,
-                        new Common.Subject(ttx.SubjectId, ttx.Subject.WeeklyHours, ttx.Subject.PlacementForm),
-                        new CommonTeacher { id = ttx.Teacher!.Id, unable_dates = ttx.Teacher!.UnableDates }
+                        taught.Id,
+                        taught.ClassroomId,
+                        new Common.Subject(taught.SubjectId, taught.Subject.WeeklyHours, taught.Subject.PlacementForm),
+                        new CommonTeacher { id = taught.Teacher!.Id, unable_dates = taught.Teacher!.UnableDates }
                         )
                     : new CommonTaught(
-                        ttx.Id,
-                        ttx.ClassroomId,
-                        new Common.Subject(ttx.SubjectId, ttx.Subject.WeeklyHours, ttx.Subject.PlacementForm),
-                        new CommonTeacher { id = ttx.Teacher!.Id, unable_dates = ttx.Teacher!.UnableDates },
-                        new CommonTeacher { id = ttx.Teacher2!.Id, unable_dates = ttx.Teacher2!.UnableDates }
+                        taught.Id,
+                        taught.ClassroomId,
+                        new Common.Subject(taught.SubjectId, taught.Subject.WeeklyHours, taught.Subject.PlacementForm),
+                        new CommonTeacher { id = taught.Teacher!.Id, unable_dates = taught.Teacher!.UnableDates },
+                        new CommonTeacher { id = taught.Teacher2!.Id, unable_dates = taught.Teacher2!.UnableDates }
                         ));
 
                 List<CommonTaught> allTaughts = [.. taughts.Select(selector)];
@@ -1310,9 +1310,9 @@ namespace WelriFen.App
                 var teacherHours = (maxSessionsPerWeek * availableHours) - teacherTotalUnavailable;
                 if (teacherHours < teacherTotalHours)
                 {
-                    var result3 = MessageBox.Show(teacher.Name + ": needs " + teacherTotalHours + " weekly hours, but has " + teacherHours + ". Do you want to continue?",
+                    var continueResult = MessageBox.Show(teacher.Name + ": needs " + teacherTotalHours + " weekly hours, but has " + teacherHours + ". Do you want to continue?",
                         "WelriFen", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
-                    if (result3 == DialogResult.No)
+                    if (continueResult == DialogResult.No)
                     {
                         return null;
                     }
@@ -1337,29 +1337,29 @@ namespace WelriFen.App
 
             List<int> allTeacherIds = teachers.Select(t => t.Id).ToList();
 
-            Func<Taught, CommonTaught> selector = (ttx => ttx.Teacher2 is null ?
+            Func<Taught, CommonTaught> selector = (taught => taught.Teacher2 is null ?
                 new CommonTaught(
-                    ttx.Id,
-                    ttx.ClassroomId,
-                    new Common.Subject(ttx.SubjectId, ttx.Subject.WeeklyHours, ttx.Subject.PlacementForm),
-                    new CommonTeacher { id = ttx.Teacher!.Id, unable_dates = ttx.Teacher!.UnableDates }
+                    taught.Id,
+                    taught.ClassroomId,
+                    new Common.Subject(taught.SubjectId, taught.Subject.WeeklyHours, taught.Subject.PlacementForm),
+                    new CommonTeacher { id = taught.Teacher!.Id, unable_dates = taught.Teacher!.UnableDates }
                     )
                 {
                     // Names are added to each lesson, so lessons the standard run cannot place can
                     // be reported by subject and class.
-                    subject_name = ttx.SubjectName,
-                    classroom_name = ttx.ClassName
+                    subject_name = taught.SubjectName,
+                    classroom_name = taught.ClassName
                 }
                 : new CommonTaught(
-                    ttx.Id,
-                    ttx.ClassroomId,
-                    new Common.Subject(ttx.SubjectId, ttx.Subject.WeeklyHours, ttx.Subject.PlacementForm),
-                    new CommonTeacher { id = ttx.Teacher!.Id, unable_dates = ttx.Teacher!.UnableDates },
-                    new CommonTeacher { id = ttx.Teacher2!.Id, unable_dates = ttx.Teacher2!.UnableDates }
+                    taught.Id,
+                    taught.ClassroomId,
+                    new Common.Subject(taught.SubjectId, taught.Subject.WeeklyHours, taught.Subject.PlacementForm),
+                    new CommonTeacher { id = taught.Teacher!.Id, unable_dates = taught.Teacher!.UnableDates },
+                    new CommonTeacher { id = taught.Teacher2!.Id, unable_dates = taught.Teacher2!.UnableDates }
                     )
                 {
-                    subject_name = ttx.SubjectName,
-                    classroom_name = ttx.ClassName
+                    subject_name = taught.SubjectName,
+                    classroom_name = taught.ClassName
                 });
 
             List<CommonTaught> allTaughts = [.. taughts.Select(selector)];

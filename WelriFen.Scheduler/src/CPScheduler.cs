@@ -396,9 +396,9 @@ public class CPScheduler : IScheduler
                     }
                 }
 
-                for (int b2 = 0; b2 < blocks.Count; b2++)
+                for (int b = 0; b < blocks.Count; b++)
                 {
-                    var perBlockVars = days.Select(d => blockUsedOnDay[(b2, d)]);
+                    var perBlockVars = days.Select(d => blockUsedOnDay[(b, d)]);
                     // Each block is placed on exactly one day.
                     model.Add(LinearExpr.Sum(perBlockVars) == 1);
                 }

@@ -140,7 +140,7 @@ public class CourseScheduleFormTests
         if (!split)
             Assert.All(taughts, t => Assert.Single(schedules.Where(s => s.TaughtId == t.Id).Select(s => s.WeekDay).Distinct()));
 
-        Ui.Click(form, "btn_Dealicate_Click");
+        Ui.Click(form, "btnDeallocate_Click");
         Assert.Empty(db.Service.GetSchedules());
     });
 
