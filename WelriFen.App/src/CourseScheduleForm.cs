@@ -1132,15 +1132,10 @@ namespace WelriFen.App
             {
                 foreach (System.Collections.DictionaryEntry err in errors)
                 {
-                    int id;
-                    object? value;
-
                     if ((string)err.Key == "teacher_id")
                     {
-                        value = err.Value;
-                        if (value is int)
+                        if (err.Value is int id)
                         {
-                            id = (int)value;
                             Teacher? modelEntry = dataService.GetTeacher(id);
                             // Ids that no longer resolve to a record are skipped.
                             if (modelEntry is null)
@@ -1151,10 +1146,8 @@ namespace WelriFen.App
 
                     if ((string)err.Key == "subject_id")
                     {
-                        value = err.Value;
-                        if (value is int)
+                        if (err.Value is int id)
                         {
-                            id = (int)value;
                             Subject? modelEntry = dataService.GetSubject(id);
                             if (modelEntry is null)
                                 continue;
@@ -1164,10 +1157,8 @@ namespace WelriFen.App
 
                     if ((string)err.Key == "classroom_id")
                     {
-                        value = err.Value;
-                        if (value is int)
+                        if (err.Value is int id)
                         {
-                            id = (int)value;
                             Classroom? modelEntry = dataService.GetClassroom(id);
                             if (modelEntry is null)
                                 continue;
@@ -1177,10 +1168,8 @@ namespace WelriFen.App
 
                     if ((string)err.Key == "taught_id")
                     {
-                        value = err.Value;
-                        if (value is int)
+                        if (err.Value is int id)
                         {
-                            id = (int)value;
                             Taught? modelEntry = dataService.GetTaught(id);
                             if (modelEntry is not null)
                             {

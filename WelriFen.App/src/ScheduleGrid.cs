@@ -172,7 +172,7 @@ namespace WelriFen.App
             {
                 while (enumerator.MoveNext())
                 {
-                    var control = (Button)enumerator.Current;
+                    var control = enumerator.Current;
                     control.Enabled = true;
                     // These are read once, here. Moving a button to another table cell after
                     // construction leaves the old indices in the handlers.

@@ -425,14 +425,12 @@ namespace WelriFen.DAL2
         {
             using (var ctx = new WelriFen2Context())
             {
-                var ttt = ctx.Taughts
+                return ctx.Taughts
                     .Include(x => x.Subject)
                     .Include(x => x.Classroom)
                     .Include(x => x.Teacher)
                     .Include(x => x.Teacher2)
                     .ToList();
-
-                return ttt;
             }
         }
 

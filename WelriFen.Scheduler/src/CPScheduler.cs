@@ -169,7 +169,7 @@ public class CPScheduler : IScheduler
                         // Every taught's classroom_id must be present in classrooms, or the lookup
                         // throws.
                         var classroom = classrooms_dict[t.classroom_id];
-                        int start_week_day = (int)d switch
+                        int start_week_day = d switch
                         {
                             1 => classroom.Mo_S,
                             2 => classroom.Tu_S,
@@ -178,7 +178,7 @@ public class CPScheduler : IScheduler
                             5 => classroom.Fr_S,
                             _ => 0
                         };
-                        int end_week_day = (int)d switch
+                        int end_week_day = d switch
                         {
                             1 => classroom.Mo_E,
                             2 => classroom.Tu_E,
@@ -299,12 +299,11 @@ public class CPScheduler : IScheduler
                 }
 
                 // The message is empty on every path that reaches the solver, whatever the status.
-                var scheduleResponse = new ScheduleResponse(
+                return new ScheduleResponse(
                     (SolverStatus)(int)status,
                     "",
                     null,
                     scheduleResult);
-                return scheduleResponse;
 
             }
             catch (Exception ex)
